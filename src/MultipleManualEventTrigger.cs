@@ -1,0 +1,27 @@
+using UnityEngine;
+using UnityEngine.Events;
+
+public class MultipleManualEventTrigger : MonoBehaviour
+{
+    [SerializeField]
+    private UnityEvent onComplete = new UnityEvent();
+    [SerializeField]
+    private int countToDone;
+
+    /// <summary>
+    /// Fires once the count reaches zero, and again on every later call.
+    /// </summary>
+    public void DecCounter()
+    {
+        countToDone--;
+        if(countToDone <= 0)
+        {
+            Complete();
+        }
+    }
+
+    public void Complete()
+    {
+        onComplete.Invoke();
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class СutSceneKostyl : MonoBehaviour
+{
+    [SerializeField] private ParticleSystem _particleSystem;
+
+    /// <summary>
+    /// Starts the particles as soon as the object loads.
+    /// </summary>
+    private void Awake() => _particleSystem.Play();
+   
+}
