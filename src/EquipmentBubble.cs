@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// Where the worn pieces are shown.
+public class EquipmentBubble : MonoBehaviour
+{
+}
