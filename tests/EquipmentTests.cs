@@ -30,6 +30,7 @@ public class EquipmentTests
         Assert.Equal(new[] { false, true }, scene.Heroes.Select(h => h.activeSelf));
         Assert.Equal("Tap a piece to put it on", scene.TutorTexts[0].text);
         Assert.Same(piece.transform.GetChild(0), scene.Marker.parent);
+        Assert.Same(piece.transform, piece.View.transform.parent);
 
         piece.Equip();
         Assert.Same(scene.Bubble.transform, piece.View.transform.parent);

@@ -55,7 +55,7 @@ namespace UnityEngine
         {
             var copies = new Dictionary<Object, Object>();
             var root = Clone(((Component)(Object)original).gameObject, copies);
-            foreach (var (source, copy) in copies)
+            foreach (var (source, copy) in copies.Where(pair => pair.Key is Component))
                 for (var t = source.GetType(); t != typeof(Object); t = t.BaseType)
                     foreach (var f in t.GetFields(Declared).Where(f => !f.IsDefined(typeof(NonSerializedAttribute))))
                     {
@@ -70,6 +70,7 @@ namespace UnityEngine
         {
             var copy = new GameObject(source.name, source.transform.GetType());
             copy.SetActive(source.activeSelf);
+            copies[source] = copy;
             foreach (var c in source.components)
                 copies[c] = c is Transform ? copy.transform : copy.AddComponent(c.GetType());
             for (int i = 0; i < source.transform.childCount; i++)
