@@ -178,7 +178,7 @@ public class Scene
         Animator = Add<Animator>("animator");
 
         Particles = Add<ParticleSystem>("particles");
-        Add<СutSceneKostyl>("cutscene").SetField("_particleSystem", Particles);
+        Add<CutSceneKostyl>("cutscene").SetField("_particleSystem", Particles);
 
         foreach (var message in new[] { "OnValidate", "Awake", "Start" })
             _objects.ForEach(o => o.SendMessage(message));

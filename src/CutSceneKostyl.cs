@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class СutSceneKostyl : MonoBehaviour
+public class CutSceneKostyl : MonoBehaviour
 {
     [SerializeField] private ParticleSystem _particleSystem;
 
