@@ -27,28 +27,28 @@ public class CreditsPanel : MonoBehaviour
         textParent = HeaderText.transform.parent.GetComponent<RectTransform>();
 
         textParent.anchoredPosition = new Vector2(0, -600);
-        var l = _textReplaceController.GetStringsContains("authors");
+        var lines = _textReplaceController.GetStringsContains("authors");
         // The first two lines fill the template texts, so fewer than two lines leaves the list
         // empty.
-        if (l.Count < 2)
+        if (lines.Count < 2)
             return;
 
-        var texts = new List<Text>(l.Count) { HeaderText, BodyText };
+        var texts = new List<Text>(lines.Count) { HeaderText, BodyText };
         float y = HeaderText.rectTransform.anchoredPosition.y - BodySpacing;
         BodyText.rectTransform.anchoredPosition = new Vector2(0, y);
-        for (int i = 2; i < l.Count; i++)
+        for (int i = 2; i < lines.Count; i++)
         {
-            bool isHeader = !IsFullName(l[i]);
+            bool isHeader = !IsFullName(lines[i]);
             // Each line is spaced by its own kind: header spacing before headers, body spacing
             // before names.
             y -= isHeader ? HeaderSpacing : BodySpacing;
-            var g = Instantiate(isHeader ? HeaderText : BodyText, textParent);
-            g.rectTransform.anchoredPosition = new Vector2(0, y);
-            g.text = l[i];
-            texts.Add(g);
+            var copy = Instantiate(isHeader ? HeaderText : BodyText, textParent);
+            copy.rectTransform.anchoredPosition = new Vector2(0, y);
+            copy.text = lines[i];
+            texts.Add(copy);
         }
-        HeaderText.text = l[0];
-        BodyText.text = l[1];
+        HeaderText.text = lines[0];
+        BodyText.text = lines[1];
         // Scroll limit: the list's lowest point plus one body gap, after which the list restarts
         // from -600.
         fullUp = BodySpacing - y;
