@@ -28,12 +28,12 @@ public class EquipmentInventory : MonoBehaviour
         {
             // Every piece gets a view, owned or not, so CurrentEquipment mirrors the full
             // configuration list.
-            var go = Instantiate(_equipmentPrefab, Vector3.zero, Quaternion.identity, transform);
-            go.Init(item, _bubble);
-            go.gameObject.SetActive(game.GameController.Instance.Profile.IsHaveEquipment(go.Bonus));
-            _currentEquipment.Add(go);
-            if (game.GameController.Instance.Profile.IsHaveEquipment(go.Bonus))
-                ActiveEqipment.Add(go);
+            var equipment = Instantiate(_equipmentPrefab, Vector3.zero, Quaternion.identity, transform);
+            equipment.Init(item, _bubble);
+            equipment.gameObject.SetActive(game.GameController.Instance.Profile.IsHaveEquipment(equipment.Bonus));
+            _currentEquipment.Add(equipment);
+            if (game.GameController.Instance.Profile.IsHaveEquipment(equipment.Bonus))
+                ActiveEqipment.Add(equipment);
         }
 
         // Yields once so callers can run it as a coroutine step.
